@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class SampleInfo : MonoBehaviour
+{
+	void OnGUI(){
+		GUILayout.Label ("iTween can spin, shake, punch, move, handle audio, fade color and transparency \nand much more with each task needing only one line of code.");
+		
+		// Must be closed by the EndHorizontal below; it keeps the label and button on one row.
+		GUILayout.BeginHorizontal ();
+		
+		GUILayout.Label ("iTween works with C#, JavaScript and Boo. For full documentation and examples visit:");
+	
+		// Button returns true only on the frame it is clicked, and then opens the same address
+		// shown as its caption.
+		if(GUILayout.Button ("http://itween.pixelplacement.com")){
+			Application.OpenURL("http://itween.pixelplacement.com");
+		}
+		
+		GUILayout.EndHorizontal ();
+	}
+}
