@@ -109,7 +109,7 @@ public class Human : MonoBehaviour {
 			MOTION_LOOP = true;
 			break;
 			
-			// Frames 11 to 17 play, since the counter stops on reaching the limit.
+			// Frames 11 to 18 play, ending on the limit.
 			case (int)CHARA_ANIMATION.GUN_SHOT:		//ショット　(待機)->(ショット)->(待機)
 			MOTION_START = 11;
 			MOTION_LIMIT = 18;
@@ -140,12 +140,11 @@ public class Human : MonoBehaviour {
 	}
 	
 	private void imageChange(){
-		// Shows the current frame, then moves on; frames run from MOTION_START up to MOTION_LIMIT
-		// - 1.
+		// Shows the current frame, then moves on; frames run from MOTION_START up to MOTION_LIMIT.
 		this.gameObject.GetComponent<UISprite>().spriteName = MOTION_STR[NOW_MOTION];
 		NOW_MOTION++;	//カウンターを進める
 		//MOTION_LIMIT分進めたらカウンターをループに応じて変更する
-		if( NOW_MOTION >= MOTION_LIMIT ){
+		if( NOW_MOTION > MOTION_LIMIT ){
 			if( MOTION_LOOP ){
 				NOW_MOTION = MOTION_START;	//最初の数字に戻す
 			}else{
