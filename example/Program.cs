@@ -60,7 +60,9 @@ public class Host {
 			Engine.Quit();
 			return "";
 		case "wait":
-			Frames((int)Math.Round(float.Parse(arg, CultureInfo.InvariantCulture) / frameTime));
+			float seconds;
+			if(!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) return "wait takes SECONDS.\n";
+			Frames((int)Math.Round(seconds / frameTime));
 			return Describe();
 		case "sample":
 			if(!sampleInfo) sampleInfo = new GameObject("SampleInfo");

@@ -81,7 +81,7 @@ public abstract class GameControllerBase : MonoBehaviour {
 			App.Ranking.Send(SaveData.UserName, score);
 		}
 		UIScreen screen = App.UI.Ranking;
-		screen.SetTexts(App.UI.GetGameMessage(Message.Game_msg.TIMELABEL) + " best " + BaseInstance.RankingHighScore);
+		screen.SetTexts("Best " + BaseInstance.RankingHighScore);
 		foreach(RankingData row in App.Ranking.Receive()){
 			screen.Texts.Add(row.rank + ". " + row.name + "  " + BaseInstance.OnRequestDecordRankingRecieveData(int.Parse(row.score)));
 		}

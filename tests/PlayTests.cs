@@ -152,7 +152,14 @@ public class PlayTests
 		string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
 		Host host = Play.Playing(folder);
 		int prompts = Native.ReviewPrompts;
-		host.AllClear();
+		while (host.Game.getNowStage() < 11) host.ClearStage();
+		Assert.Equal(0.2f, UnityEngine.Object.FindObjectOfType<FloorControll>().BackGround.GetComponent<TweenColor>().from.b, 4);
+		while (host.Game.getNowStage() < 30) host.ClearStage();
+		host.Run("shot");
+		host.Until(() => host.Game.getNowStage() > 30);
+		Assert.Contains("AllClearRun", host.Run("wait 1"));
+		Assert.Contains("fader", host.Describe());
+		host.Until(() => App.UI.Result.IsOpen);
 		int best = host.Game.GetNewRecord();
 		Assert.Equal(prompts + 1, Native.ReviewPrompts);
 		Assert.Equal(best, CustomSaveData.save_field.highScoreTime);
@@ -167,8 +174,11 @@ public class PlayTests
 		Assert.Equal("TIME 60.0 sec", App.UI.Result.Texts[1]);
 		Assert.Equal(prompts + 1, Native.ReviewPrompts);
 
-		host.Run("share twitter");
-		Assert.Contains(host.Game.getRankingClass(host.Game.GetNewRecord()), Uri.UnescapeDataString(Application.lastURL));
+		foreach (string service in GameControllerBase.SHARE_SERVICES)
+		{
+			host.Run("share " + service);
+			Assert.Contains(" 60.0" + Text(Message.Game_msg.RESULT_SNS_01_MSG) + host.Game.getRankingClass(600), Uri.UnescapeDataString(Application.lastURL));
+		}
 		host.Run("retry");
 		host.Until(host.Game.getIsShotOK);
 		Assert.Equal(1, host.Game.getNowStage());
@@ -197,7 +207,7 @@ public class PlayTests
 		CustomSaveData.SetLocalScoreTime(423);
 		host.Run("ranking bob");
 		Assert.Same(App.UI.Ranking, App.UI.Top);
-		Assert.Equal(new[] { "TIME best 0.0 sec", "1. bob  42.3 sec" }, App.UI.Ranking.Texts);
+		Assert.Equal(new[] { "Best 0.0 sec", "1. bob  42.3 sec" }, App.UI.Ranking.Texts);
 		host.Run("quit");
 		Assert.Equal("/R/1", Native.PageViews.Last());
 

@@ -21,6 +21,8 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object other) { return other is Object && this == (Object)other; }
+		public override int GetHashCode() { return base.GetHashCode(); }
 
 		// Only prefabs from Resources.Load are instantiated here: each call builds a fresh copy.
 		public static Object Instantiate(Object original)
