@@ -190,11 +190,10 @@ public class Host {
 		return Sprite(go, go.name);
 	}
 
-	private static TweenColor Fading(GameObject go){
+	private static void Fading(GameObject go){
 		TweenColor tween = go.AddComponent<TweenColor>();
 		tween.to = new Color(1, 1, 1, 0);
 		tween.enabled = false;
-		return tween;
 	}
 
 	private static GameObject Prefab<T>(string name, string spriteName) where T : Component, new() {

@@ -71,8 +71,8 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in behaviours)
 				if (!b.destroyed) b.RunCoroutines();
 			GUILayout.BeginPass();
-			foreach (MonoBehaviour b in LiveBehaviours())
-				if (b.enabled) Invoke(b, "OnGUI", null);
+			foreach (MonoBehaviour b in behaviours)
+				if (b.enabled && !b.destroyed) Invoke(b, "OnGUI", null);
 			GUILayout.EndPass();
 			Object[] doomed = destroyQueue.ToArray();
 			destroyQueue.Clear();
