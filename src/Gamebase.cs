@@ -541,8 +541,9 @@ private void OnComplete_GateWait(){
 	
 	
 	/// <summary>
-	/// IsNotFirst removes the current stage before going back to stage 1. The first call comes from
-	/// GameInit, where no stage exists yet.
+	/// IsNotFirst removes the current stage, stops the last run's tweens and clock and turns the
+	/// stage lights back before going back to stage 1. The first call comes from GameInit, where no
+	/// stage exists yet.
 	/// </summary>
 	public void ResetGame(bool IsNotFirst=false){
 		
@@ -560,8 +561,13 @@ private void OnComplete_GateWait(){
 		EffectPanel_Obj			= GameBase_Instantiate(getRootDir()+"Container",	getEffectPanelTransform(), 	0, 0, 0,		1,1,1, 		"Effects");
 		
 		if(IsNotFirst){
-			setDeleteStage(getNowStage());
+			// A stage still scrolling out, or the last one after an all clear, goes too.
+			if(StageContainer_Obj[getDeleteStage()])Destroy(StageContainer_Obj[getDeleteStage()]);
+			setDeleteStage(Math.Min(getNowStage(), getStageLimit()));
 			deleteStage(getDeleteStage());
+			GameBaseParamReset();
+			Destroy(GameContainer_Status_Obj);
+			StageClearedInit();
 		}
 		
 		setStageVal(1);

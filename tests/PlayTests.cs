@@ -147,6 +147,32 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void Reset_MidGameStopsTheLastRunAndCountsDownAtStageOne()
+	{
+		Host host = Play.Playing();
+		host.ClearStage();
+		host.Run("shot");
+		host.Run("wait 2");
+		host.Game.ResetGame(true);
+		host.Run("wait 1");
+		Assert.Equal(1, host.Game.getNowStage());
+		Assert.False(host.Game.getIsShotOK());
+		Assert.Equal("60.0", host.Game.TimeText.text);
+		Assert.Single(host.Game.getGameContainerObjTransform().Cast<Transform>(), t => t.name.StartsWith("Stage_"));
+		host.Until(host.Game.getIsShotOK);
+		Assert.Equal(1, host.Game.getNowStage());
+		Assert.Equal("60.0", host.Game.TimeText.text);
+
+		while (host.Game.getNowStage() < 30) host.ClearStage();
+		host.Run("shot");
+		host.Until(() => host.Game.getNowStage() > 30);
+		host.Game.ResetGame(true);
+		host.Run("wait 3");
+		Assert.False(App.UI.Result.IsOpen);
+		Assert.Equal(1, host.Game.getNowStage());
+	}
+
+	[Fact]
 	public void AllClear_ShowsTheResultKeepsTheBestAndAsksForAReviewOnce()
 	{
 		string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
