@@ -29,7 +29,7 @@ public class BridgeController : MonoBehaviour {
 	}
 	
 	private void ChipMake( int _i, float _y, float _x, string _name ){
-		MapChip_Obj[_i] = (GameObject)Instantiate (Resources.Load ("prefabs/Bridge"));
+		MapChip_Obj[_i] = (GameObject)Instantiate (Resources.Load (ConstGame.PREFABS_ROOTDIR+"Bridge"));
 		MapChip_Obj[_i].transform.parent = base.gameObject.transform;
 		MapChip_Obj[_i].transform.localPosition = new Vector3( base_pos - _x, _y, 0.0f );
 		MapChip_Obj[_i].transform.localScale = new Vector3( 64, 32, 1 );

@@ -50,11 +50,11 @@ public class gameBase : Singleton<gameBase> {
 	
 	private int DELETE_STAGE=0;
 	
-	private const int STAGE_LIMIT = 30;
-	private const float LIMIT_TIME = 60f;
+	private const int STAGE_LIMIT = ConstGame.STAGE_LIMIT;
+	private const float LIMIT_TIME = ConstGame.LIMIT_TIME;
 
-	private int STAGE = 1;
-	private int STAGE_TYPE = 1;
+	private int STAGE = ConstGame.STAGE_MIN;
+	private int STAGE_TYPE = ConstGame.STAGETYPE_DEFAULT;
 	
 	private int ShotCountOnStage=0;
 	private int ShotCountAllStage=0;
@@ -138,7 +138,7 @@ public class gameBase : Singleton<gameBase> {
 		return DELETE_STAGE;
 	}
 	private string getRootDir(){
-		return "prefabs/";
+		return ConstGame.PREFABS_ROOTDIR;
 	}
 	
 	private int getShotCountOnStage(){
@@ -212,7 +212,7 @@ public class gameBase : Singleton<gameBase> {
 		iTween.Stop(this.gameObject);
 		
 		DELETE_STAGE = 0;
-		STAGE=1;
+		STAGE=ConstGame.STAGE_MIN;
 		setShotCountOnStage(0);
 		ShotCountAllStage=0;
 		IS_GAMEBASE_PAUSE=false;
@@ -237,7 +237,7 @@ public class gameBase : Singleton<gameBase> {
 		GameContainer_Obj = GameBase_Instantiate(getRootDir()+"Container",			getGameObjTransform(), 0, 0, 0,		1,1,1, 	"GameContainer");
 		
 		Human_Obj	= GameBase_Instantiate(getRootDir()+"Human",					getGameContainerObjTransform(), -440, 128, -8,	128,128,1, 	"Human");
-		Human_Obj.GetComponent<Human>().AnimationChange(1);
+		Human_Obj.GetComponent<Human>().AnimationChange((int)Human.CHARA_ANIMATION.NEUTRAL);
 		Human_Obj.GetComponent<UISprite>().enabled = true;
 		
 		StageClearedInit();
@@ -293,7 +293,7 @@ public class gameBase : Singleton<gameBase> {
 		
 		SwitchShotEnable(false);
 		
-		Human_Obj.GetComponent<Human>().AnimationChange(3);
+		Human_Obj.GetComponent<Human>().AnimationChange((int)Human.CHARA_ANIMATION.GUN_SHOT);
 		setShotCountOnStage(getShotCountOnStage()+1);
 		ShotCountAllStage++;
 		
@@ -317,7 +317,7 @@ public class gameBase : Singleton<gameBase> {
 		iTweenTimer(0.85f,"OnComplete_TargetOutWait");
 	}
 	private void OnComplete_TargetOutWait(){
-			Human_Obj.GetComponent<Human>().AnimationChange(4);
+			Human_Obj.GetComponent<Human>().AnimationChange((int)Human.CHARA_ANIMATION.GUN_WAIT);
 			SwitchShotEnable(true);
 			
 		
@@ -408,7 +408,7 @@ private void OnComplete_GateWait(){
 		}else{
 			StageCleared(getNowStage());
 			
-			Human_Obj.GetComponent<Human>().AnimationChange(2);
+			Human_Obj.GetComponent<Human>().AnimationChange((int)Human.CHARA_ANIMATION.RUN);
 
 			App.Sound.PlaySE("SIREN_01");
 			OverEffectEnabledChange(true);
@@ -570,7 +570,7 @@ private void OnComplete_GateWait(){
 			StageClearedInit();
 		}
 		
-		setStageVal(1);
+		setStageVal(ConstGame.STAGE_MIN);
 		
 		SetStageObject();
 
@@ -597,7 +597,7 @@ private void OnComplete_GateWait(){
 		
 		SwitchShotEnable(true);
 		
-		if(Human_Obj)Human_Obj.GetComponent<Human>().AnimationChange(4);
+		if(Human_Obj)Human_Obj.GetComponent<Human>().AnimationChange((int)Human.CHARA_ANIMATION.GUN_WAIT);
 		
 		
 		TimeCounterInit(_timer_reset);
@@ -881,8 +881,8 @@ private void OnComplete_GateWait(){
 		
 		// resultCount stops at 2, so it never grows with play. The review prompt opens only while
 		// reviewFlag is false, which means once.
-		if(CustomSaveData.save_field.resultCount<=1)CustomSaveData.save_field.resultCount++;
-		if(CustomSaveData.save_field.resultCount>=1 && !CustomSaveData.save_field.reviewFlag){
+		if(CustomSaveData.save_field.resultCount<=CustomSaveData.RESULT_COUNT_MAX)CustomSaveData.save_field.resultCount++;
+		if(CustomSaveData.save_field.resultCount>=CustomSaveData.RESULT_COUNT_MAX && !CustomSaveData.save_field.reviewFlag){
 			Native.goReview();
 			CustomSaveData.save_field.reviewFlag = true;
 		}
@@ -916,7 +916,7 @@ private void OnComplete_GateWait(){
 	private void StageClearedInit(){
 		GameContainer_Status_Obj 	= GameBase_Instantiate(getRootDir()+"Container",	getStatusPanelTransform(), 	0, 0, 0,		1,1,1, 		"GameContainerStatus");
 		Lights_Obj = new GameObject[STAGE_LIMIT+1];
-		for(int _i=1; _i<=STAGE_LIMIT; _i++){
+		for(int _i=ConstGame.STAGE_MIN; _i<=STAGE_LIMIT; _i++){
 			// The stage lights sit 40 units apart. Stage 1 is at x = -572 and stage 30 is at x =
 			// 588. The last stage gets its own sprite.
 			Vector3 _vec = new Vector3(LIGHTSOBJ_START_POS_X + _i*40, LIGHTSOBJ_START_POS_Y, -20);
@@ -927,7 +927,7 @@ private void OnComplete_GateWait(){
 			}
 		}
 		
-		Lights_Obj[1].GetComponent<UISprite>().spriteName = "game_stage_on";
+		Lights_Obj[ConstGame.STAGE_MIN].GetComponent<UISprite>().spriteName = "game_stage_on";
 	}
 	
 	/// <summary>

@@ -75,7 +75,7 @@ public class MapChips : MonoBehaviour {
 	{
 		// Resources.Load returns null when no prefab matches the value, and Instantiate then
 		// fails, so every nonzero layout value needs a matching Block_ prefab.
-		MapChip_Obj[_i] = (GameObject)Instantiate(Resources.Load("prefabs/_Blocks/Block_"+_index.ToString()));
+		MapChip_Obj[_i] = (GameObject)Instantiate(Resources.Load(ConstGame.PREFABS_ROOTDIR+"_Blocks/Block_"+_index.ToString()));
 		// Blocks are parented to the shared map-chip transform before the local position is set,
 		// so the POS_X and POS_Y values are taken relative to that parent.
 		MapChip_Obj[_i].transform.parent = Singleton<gameBase>.GetInstance().getMapChips_ObjTransform();
@@ -92,7 +92,7 @@ public class MapChips : MonoBehaviour {
 		// indices 0 to 34, since columns 0..6 times rows 1..5 gives 7 * 5 = 35.
 		MapChip_Obj = new GameObject[50];
 		int count = 0;
-		for(int xcnt = 0 ; xcnt < X_Limit;xcnt++)
+		for(int xcnt = X_Start ; xcnt < X_Limit;xcnt++)
 		{
 			// Rows run from Y_Start = 1 up to but not including Y_Limit = 6, so row 0 and row 6 of
 			// the layout values are never built, even though the setter and getter accept them.
@@ -116,7 +116,7 @@ public class MapChips : MonoBehaviour {
 	public void MoveBlocks()
 	{
 		int count = 0;
-		for(int xcnt = 0 ; xcnt < X_Limit;xcnt++)
+		for(int xcnt = X_Start ; xcnt < X_Limit;xcnt++)
 		{
 			for(int ycnt = Y_Start;ycnt < Y_Limit; ycnt++)
 			{
@@ -137,7 +137,7 @@ public class MapChips : MonoBehaviour {
 	public void StopBlocks()
 	{
 		int count = 0;
-		for(int xcnt = 0 ; xcnt < X_Limit;xcnt++)
+		for(int xcnt = X_Start ; xcnt < X_Limit;xcnt++)
 		{
 			for(int ycnt = Y_Start;ycnt < Y_Limit; ycnt++)
 			{
@@ -164,7 +164,7 @@ public class MapChips : MonoBehaviour {
 	private IEnumerator ClushStart()
 	{
 		int count = 0;
-		for(int xcnt = 0 ; xcnt < X_Limit;xcnt++)
+		for(int xcnt = X_Start ; xcnt < X_Limit;xcnt++)
 		{
 			// The wait comes once per column before its blocks blow up, so columns go off left to
 			// right about 0.01 s apart instead of all in one frame.
