@@ -38,9 +38,7 @@ public class BlockParams : MonoBehaviour {
 	/// </summary>
 	/// <returns></returns>
 	public float getRootObj_x(){
-		float pos_x = 0;
 		// Laser hit point is the root X minus this object's offset.
-		pos_x =  this.RootObj.transform.localPosition.x - this.offset_pos;	//親オブジェクトのtransform.localPosition.xを最初に入れて
-		return pos_x;
+		return this.RootObj.transform.localPosition.x - this.offset_pos;
 	}
 }

@@ -57,7 +57,7 @@ public class GameController : GameControllerBase {
 	protected override void OnRequestCreateMyHighScore() {
 		// Stored times are in tenths of a second, so 123 shows as 12.3 followed by the seconds
 		// label.
-		RankingHighScore = string.Format("{0,0:0.0}",getHighScoreTimeFormat((int)CustomSaveData.save_field.highScoreTime)) + App.UI.GetGameMessage(Message.Game_msg.SECONDS);
+		RankingHighScore = string.Format("{0,0:0.0}",getHighScoreTimeFormat(CustomSaveData.save_field.highScoreTime)) + App.UI.GetGameMessage(Message.Game_msg.SECONDS);
 	}
 
 	//ランキング送信データ
@@ -94,7 +94,7 @@ public class GameController : GameControllerBase {
 		float ret = 0f;
 		
 		if( _num > 0 ) {
-			ret = _num / (float)10.0;
+			ret = _num / 10.0f;
 		}
 
 		return ret;

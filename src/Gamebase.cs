@@ -761,13 +761,10 @@ private void OnComplete_GateWait(){
 	private float getLeastTime(){
 		float _val=0;
 		float _bs = getLeastTimeBasic();
-		float _round=0;
 		if(_bs<10){
-			_round		= Mathf.Round(_bs*100);
-			_val = _round*0.01f;
+			_val = Mathf.Round(_bs*100)*0.01f;
 		}else{
-			_round		= Mathf.Round(_bs*10);
-			_val = _round*0.1f;
+			_val = Mathf.Round(_bs*10)*0.1f;
 		}
 		if(_val<=0)_val=0;
 		if(_val>=getLimitTime())_val=getLimitTime();
@@ -775,8 +772,7 @@ private void OnComplete_GateWait(){
 		return _val;
 	}
 	public float getLeastTimeBasic(){
-		float _val = getLimitTime() - Elapsed_time;
-		return _val;
+		return getLimitTime() - Elapsed_time;
 	}
 	private float getElapsedTime(){
 		return Elapsed_time;

@@ -68,7 +68,7 @@ public class Human : MonoBehaviour {
 		string cols = string.Empty;
 		hit_pos_x = 0;
 		
-		Vector3 shot_pos = new Vector3( ShotPosObj.transform.position.x , ShotPosObj.transform.position.y , ShotPosObj.transform.position.z );  //原点用のオブジェクトから撃つ
+		Vector3 shot_pos = ShotPosObj.transform.position;  //原点用のオブジェクトから撃つ
 		
 		// Casts 1000 units to the right from the shot origin object.
 		if (Physics.Raycast( shot_pos, Vector3.right, out hit, 1000)) {
