@@ -713,14 +713,14 @@ private void OnComplete_GateWait(){
 	/// The callbacks are found by method name on this GameObject. The linear ease keeps the scroll
 	/// speed and the timer steady.
 	/// </summary>
-	private void iTweenValueTo(float _from, float _to, float _time, string _onUdate, string _onComplete){
+	private void iTweenValueTo(float _from, float _to, float _time, string _onUpdate, string _onComplete){
 		iTween.ValueTo(
       this.gameObject,
       iTween.Hash(
 			"from",			_from,
 			"to",				_to,
 			"time",			_time,
-			"onupdate",	_onUdate,
+			"onupdate",	_onUpdate,
 			"easeType",	iTween.EaseType.linear,
 			"oncomplete",			_onComplete,
 			"oncompletetarget",  gameObject
@@ -873,7 +873,7 @@ private void OnComplete_GateWait(){
 	private void AppUI_ResultInit(string _score="", string _rank=""){
 		
 		bool _is_high_score = false;
-		int _last_stage = GetNewRecord();
+		int _new_record = GetNewRecord();
 		
 		// resultCount stops at 2, so it never grows with play. The review prompt opens only while
 		// reviewFlag is false, which means once.
@@ -884,13 +884,13 @@ private void OnComplete_GateWait(){
 		}
 		  
 		// Both records use tenths of a second, like reast_time_save.
-		if(CustomSaveData.save_field.highScoreTime<_last_stage){
-			CustomSaveData.save_field.highScoreTime = _last_stage;
+		if(CustomSaveData.save_field.highScoreTime<_new_record){
+			CustomSaveData.save_field.highScoreTime = _new_record;
 			_is_high_score = true;
 		}
 		
-		if(CustomSaveData.GetLocalScoreTime()<_last_stage){
-			CustomSaveData.SetLocalScoreTime(_last_stage);
+		if(CustomSaveData.GetLocalScoreTime()<_new_record){
+			CustomSaveData.SetLocalScoreTime(_new_record);
 		}
 		  
 		App.UI.CreateResult(_score, _rank, _is_high_score);
