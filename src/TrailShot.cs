@@ -21,7 +21,6 @@ public class TrailShot : MonoBehaviour {
 	//------------------------------------------------------------------------------------------
 	public void LaserFinish()
 	{
-		// LaserFinish has no callers in these files; it may be called from an animation event.
 		Destroy(gameObject);
 	}
 	//------------------------------------------------------------------------------------------

@@ -18,8 +18,7 @@ public class effect : MonoBehaviour {
 		Destroy(gameObject);
 	}
 	/// <summary>
-	/// There are no callers in these files; this may be called from an animation event and hands
-	/// the call on to gameBase.
+	/// Called from an animation event; hands the call on to gameBase.
 	/// </summary>
 	public void HumanObjOff()
 	{
